@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Music : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		DontDestroyOnLoad(this);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

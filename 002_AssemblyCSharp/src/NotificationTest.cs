@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class NotificationTest : MonoBehaviour {
+
+
+
+	void OnGUI() {
+	}
+}
