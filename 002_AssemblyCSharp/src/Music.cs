@@ -10,4 +10,12 @@ public class Music : MonoBehaviour {
 	void Update () {
 	
 	}
+
+	public void changeMusicState () {
+		AudioSource source = GetComponent<AudioSource> ();
+		if (source.isPlaying)
+			source.Pause ();
+		else
+			source.Play ();
+	}
 }

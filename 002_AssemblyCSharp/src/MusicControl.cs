@@ -15,7 +15,7 @@ public class MusicControl : MonoBehaviour {
 
 	void OnMouseUp(){
 		GameObject music = GameObject.Find ("Music");
-		music.GetComponent<MusicBehavior>().changeMusicState();
+		music.GetComponent<Music>().changeMusicState();
 		GameObject noMusic = transform.Find ("no_music").gameObject;
 		noMusic.SetActive (!noMusic.activeInHierarchy);
 	}
