@@ -5,6 +5,7 @@
  * the limit to three.
  */
 using UnityEngine;
+using UnityEngine.Advertisements;
 using AssemblyCSharp;
 
 public class Ads : MonoBehaviour
@@ -58,21 +59,26 @@ public class Ads : MonoBehaviour
 		bool toggle = true;
 		
 		if (toggle) {
+			ShowAd_CondensedVersion ( zone );
 		} else {
 			ShowAd_ExpandedVersion ( zone );
 		}
 	}
 
 	private static void ShowAd_CondensedVersion( string zone ) {
+		Advertisement.Show ( zone, new ShowOptions { resultCallback = HandleShowResult } );
 	}
 	
 	private static void ShowAd_ExpandedVersion( string zone ) {
 	}
 	
-	private static void HandleShowResult()	{
+	private static void HandleShowResult( ShowResult result )	{
+		if (result == ShowResult.Finished)
+			GameObject.Find("VideoPanel").GetComponent<VideoPanel>().HandleVideoResult();
 	}
 
 	public static void proposeVideo() {
+		ShowAd ("rewardedVideoZone");
 	}
 
 }

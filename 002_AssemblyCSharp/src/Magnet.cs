@@ -39,7 +39,7 @@ public class Magnet : MonoBehaviour {
 			if (!paused) {
 			
 				FieldPosition = transform.position;
-				Collider2D[] colliders = Physics2D.OverlapCircleAll (transform.position + FieldPosition, FieldRadius, MagnetLayer);
+				Collider2D[] colliders = Physics2D.OverlapCircleAll (FieldPosition, FieldRadius, MagnetLayer);
 
 				foreach (Collider2D c in colliders) {
 				
