@@ -68,7 +68,7 @@ namespace UnityEngine {
 
 	// The one orthographic camera: 720 x 1280 pixels, 100 pixels a unit.
 	public class Camera : Behaviour {
-		public const float HalfWidth = 3.6f, HalfHeight = 6.4f, PixelsPerUnit = 100;
+		const float HalfWidth = 3.6f, HalfHeight = 6.4f, PixelsPerUnit = 100;
 
 		public static Camera main => Object.FindObjectsOfType<Camera> ().FirstOrDefault (c => c.enabled);
 		public Rect pixelRect => new Rect (0, 0, 2 * HalfWidth * PixelsPerUnit, 2 * HalfHeight * PixelsPerUnit);

@@ -40,7 +40,7 @@ namespace UnityEngine {
 		public static float deltaTime { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input {
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> ();
