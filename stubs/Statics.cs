@@ -55,11 +55,13 @@ namespace UnityEngine {
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
 	}
 
-	// Saved values in memory, written by Save to a text file (one "type<TAB>key<TAB>value" a line)
-	// and read back at start: PLAYERPREFS_FILE names it, else playerprefs.txt in the working folder.
+	// Saved values in memory, written by Save and, as Unity does on quit, when the program ends, to a
+	// text file (one "type<TAB>key<TAB>value" a line) and read back at start: PLAYERPREFS_FILE names it, else playerprefs.txt in the working folder.
 	public static class PlayerPrefs {
 		static readonly string file = Environment.GetEnvironmentVariable ("PLAYERPREFS_FILE") ?? "playerprefs.txt";
 		static readonly Dictionary<string, object> values = Read ();
+
+		static PlayerPrefs () { AppDomain.CurrentDomain.ProcessExit += (sender, e) => Save (); }
 
 		static Dictionary<string, object> Read () {
 			var read = new Dictionary<string, object> ();
