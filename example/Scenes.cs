@@ -100,17 +100,9 @@ public static class Scenes {
 		Make ("Hide", 3, -5, null, typeof (Hide), typeof (BoxCollider2D));
 	}
 
-	// Level1 is the tutorial level; Level2 has two goals, a block, a ufo and a gun.
+	// Level1 is the tutorial level; Level2 has two goals, a block, a ufo, a gun and a second magnet.
 	static void Level (bool tutorial) {
-		GameObject magnetObject = Make ("Magnet", 0, 3.5f, null, tutorial ? typeof (MagnetTuto) : typeof (Magnet),
-			typeof (Animator), typeof (AudioSource), typeof (SpriteRenderer), typeof (CircleCollider2D));
-		Magnet magnet = magnetObject.GetComponent<Magnet> ();
-		magnet.MagnetLayer = 1 << MagnetLayer;
-		magnet.FieldRadius = 10;
-		magnet.FieldForce = tutorial ? 1.5f : 3;
-		magnet.on = new AudioClip ("on");
-		magnet.off = new AudioClip ("off");
-		magnetObject.GetComponent<SpriteRenderer> ().color = Color.grey;
+		AddMagnet ("Magnet", 0, 3.5f, tutorial ? typeof (MagnetTuto) : typeof (Magnet), tutorial ? 1.5f : 3);
 		MainLevel main = Make ("MainLevel", 0, 0, null, typeof (MainLevel), typeof (AudioSource)).GetComponent<MainLevel> ();
 		main.yeepee = main.GetComponent<AudioSource> ().clip = new AudioClip ("yeepee");
 		main.crowd = new AudioClip ("crowd");
@@ -149,7 +141,19 @@ public static class Scenes {
 			Make ("Block", 2.5f, 0, null, typeof (Block), typeof (BoxCollider2D));
 			Make ("ufo", -3, 5.5f, null, typeof (ufo), typeof (BoxCollider2D));
 			Make ("gun", 3, -5.5f, null, typeof (gun_anim));
+			AddMagnet ("Magnet (1)", 3.2f, -4.5f, typeof (Magnet), 3);
 		}
+	}
+
+	static void AddMagnet (string name, float x, float y, Type type, float force) {
+		GameObject magnetObject = Make (name, x, y, null, type, typeof (Animator), typeof (AudioSource), typeof (SpriteRenderer), typeof (CircleCollider2D));
+		Magnet magnet = magnetObject.GetComponent<Magnet> ();
+		magnet.MagnetLayer = 1 << MagnetLayer;
+		magnet.FieldRadius = 10;
+		magnet.FieldForce = force;
+		magnet.on = new AudioClip ("on");
+		magnet.off = new AudioClip ("off");
+		magnetObject.GetComponent<SpriteRenderer> ().color = Color.grey;
 	}
 
 	// The older part's scene, started by name.

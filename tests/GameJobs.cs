@@ -180,9 +180,9 @@ public class GameJobs : Play {
 		if (onBlock)
 			ball.position = Find ("Block").transform.position;
 		else
-			ball.GetComponent<Rigidbody2D> ().velocity = new Vector2 (0, -10);
+			Click ("Magnet (1)");
 		Output ();
-		Wait (1);
+		Wait (3);
 		Assert.Equal ("Try again", Text ("YouLooseText"));
 		Assert.False (Timer.isStarted);
 		Assert.All (UnityEngine.Object.FindObjectsOfType<Goal> (), g => Assert.False (g.GetComponent<Animator> ().enabled));
@@ -321,12 +321,10 @@ public class GameJobs : Play {
 		Assert.True ((ufo.position - ball.position).magnitude < distance - 1);
 		Assert.True (Vector3.Angle (gun.forward, ball.position - gun.position) < 1);
 		Assert.True (Find ("root_bullet(Clone)") != null);
-		Click ("Magnet");
-		GameObject particle = Find ("root_laserParticle(Clone)");
-		// Where its animation would take it.
-		particle.transform.position = Find ("Magnet").transform.position;
-		Engine.Step ();
-		Assert.True (particle == null);
+		Click ("Magnet (1)");
+		Output ();
+		Wait (3);
+		Assert.Contains ("Destroyyyyyyyyyyyyyyyyyy!!", Output ());
 	}
 
 	[Fact]
