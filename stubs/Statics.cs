@@ -56,7 +56,8 @@ namespace UnityEngine {
 	}
 
 	// Saved values in memory, written by Save and, as Unity does on quit, when the program ends, to a
-	// text file (one "type<TAB>key<TAB>value" a line) and read back at start: PLAYERPREFS_FILE names it, else playerprefs.txt in the working folder.
+	// text file (one "type<TAB>key<TAB>value" a line) and read back at start: PLAYERPREFS_FILE names
+	// it, else playerprefs.txt in the working folder.
 	public static class PlayerPrefs {
 		static readonly string file = Environment.GetEnvironmentVariable ("PLAYERPREFS_FILE") ?? "playerprefs.txt";
 		static readonly Dictionary<string, object> values = Read ();
