@@ -176,9 +176,8 @@ public class GameJobs : Play {
 	[InlineData (true)]
 	public void G11_G14_LosingShowsTryAgainAndHomeSpendsALife (bool onBlock) {
 		ToLevel ();
-		Transform ball = Find ("Ball").transform;
 		if (onBlock)
-			ball.position = Find ("Block").transform.position;
+			Find ("Ball").transform.position = Find ("Block").transform.position;
 		else
 			Click ("Magnet (1)");
 		Output ();
