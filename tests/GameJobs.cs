@@ -145,6 +145,7 @@ public class GameJobs : Play {
 	[Fact]
 	public void G10_G14_MagnetPullsTheBallThroughEveryGoalAndHomeKeepsTheLife () {
 		ToLevel ();
+		PlayersInfos.setLocked ("Level3", true);
 		Output ();
 		Click ("Magnet");
 		Assert.Equal (Color.white, Get<SpriteRenderer> ("Magnet").color);
@@ -154,6 +155,7 @@ public class GameJobs : Play {
 		Assert.True (Find ("root_laserParticle(Clone)") != null);
 		Assert.Equal (2, UnityEngine.Object.FindObjectsOfType<etoile> ().Length);
 		Assert.True (MainLevel.isLevelComplete);
+		Assert.False (PlayersInfos.isLocked ("Level3"));
 		Assert.Equal (3, PlayersInfos.getNumberOfStars ("Level2"));
 		Assert.NotEqual ("No time!", PlayersInfos.getBestTime ("Level2"));
 		Assert.Equal ("Stop", Get<Animator> ("Timer").state);

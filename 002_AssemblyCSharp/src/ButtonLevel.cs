@@ -50,7 +50,7 @@ public class ButtonLevel : MonoBehaviour {
 			Transform child=tfm.Find("infoLevel");
 			child.GetComponent<infoLevel>().isHidden=false;
 			child.GetComponent<SpriteRenderer>().enabled=true;
-			child.rotation= new Quaternion(0,0,0,0);
+			child.rotation= Quaternion.identity;
 
 			// The map is read as a grid of 3.6-unit columns starting at -3.6: odd columns mirror
 			// the panel and put it 2 units left, even columns put it 2 units right. For x = 1.0,

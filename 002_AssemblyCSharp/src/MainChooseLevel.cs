@@ -7,7 +7,7 @@ public class MainChooseLevel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		isAlreadyClicked = false;
-		GameObject.Find ("infoLevel").transform.rotation = new Quaternion (0, 0, 0, 0);
+		GameObject.Find ("infoLevel").transform.rotation = Quaternion.identity;
 		GameObject.Find("Main Camera").GetComponent<MainCamera>().showGoodArrows();
 		GameObject.Find("Main Camera").GetComponent<MainCamera>().showLifes();
 	}

@@ -151,7 +151,7 @@ public class MainLevel : MonoBehaviour {
 	
 	public void levelComplete(){
 
-		AssemblyCSharp.PlayersInfos.setLocked(Application.loadedLevelName, false);
+		AssemblyCSharp.PlayersInfos.setLocked("Level" + (int.Parse(Application.loadedLevelName.Substring(5)) + 1), false);
 
 		foreach(ufo u in ufos){
 			u.gameObject.GetComponent<BoxCollider2D>().enabled = false;

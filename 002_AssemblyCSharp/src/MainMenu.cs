@@ -9,6 +9,7 @@ public class MainMenu : MonoBehaviour {
 			PlayerPrefs.SetInt("alreadyLoaded", 1);
 			
         }else{
+			PlayerPrefs.SetInt("alreadyLoaded", 1);
 			PlayerPrefs.SetString("currentWorld", "world1");
 			AssemblyCSharp.PlayersInfos.setLocked("Level1", false);
 		}

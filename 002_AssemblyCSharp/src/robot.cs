@@ -18,7 +18,7 @@ public class robot : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        if (is_pissed_off || times_clicking == 1) {
+        if (is_pissed_off || times_clicking > 0) {
             cooldown_angry -= Time.deltaTime;
         }
 

@@ -87,7 +87,7 @@ namespace AssemblyCSharp
 		}
 
 		public static bool hasLikedFB(){
-			return PlayerPrefs.HasKey ("FB");
+			return PlayerPrefs.GetInt ("FB") == 1;
 		}
 
 		public static void setLikedFB(bool isLiked){
