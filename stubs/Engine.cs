@@ -77,7 +77,7 @@ namespace UnityEngine {
 			Step (() => Send (target, "OnMouseUp"));
 		}
 
-		// Press over the object and move the mouse to the screen point over ten frames.
+		// Press over the object, move the mouse to the screen point over ten frames, then release it.
 		public static void Drag (GameObject target, float x, float y) {
 			Vector3 from = Camera.main.WorldToScreenPoint (target.transform.position), to = new Vector3 (x, y, 0);
 			from.z = 0;
@@ -87,7 +87,7 @@ namespace UnityEngine {
 				Step (() => Send (target, "OnMouseDrag"));
 			}
 			Input.buttonHeld = false;
-			Step ();
+			Step (() => Send (target, "OnMouseUp"));
 		}
 
 		public static void Key (KeyCode key) {

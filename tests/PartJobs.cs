@@ -29,5 +29,7 @@ public class PartJobs : Play {
 		AssertAt (1.4f, 0.6f, "Plateform");
 		Engine.Drag (Find ("Plateform"), 900, 700);
 		AssertAt (3.4f, 0.6f, "Plateform");
+		Engine.Drag (Find ("Plateform"), 500, 700);
+		AssertAt (1.4f, 0.6f, "Plateform");
 	}
 }

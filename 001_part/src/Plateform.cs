@@ -45,4 +45,9 @@ public class Plateform : MonoBehaviour {
 	    }
     }
 
+    public virtual void OnMouseUp()
+    {   // the next drag starts from its own first position
+	    old_mouse_position = new Vector3(0,0,0);
+    }
+
 }
