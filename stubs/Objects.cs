@@ -97,7 +97,6 @@ namespace UnityEngine {
 
 		public T AddComponent<T> () where T : Component => (T) AddComponent (typeof (T));
 		public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
-		public Component GetComponent (Type type) => components.FirstOrDefault (type.IsInstanceOfType);
 
 		public T GetComponentInChildren<T> () {
 			T found = GetComponent<T> ();
@@ -124,7 +123,6 @@ namespace UnityEngine {
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		internal override bool gone => gameObject.destroyed;
 		public T GetComponent<T> () => gameObject.GetComponent<T> ();
-		public Component GetComponent (Type type) => gameObject.GetComponent (type);
 		public T GetComponentInChildren<T> () => gameObject.GetComponentInChildren<T> ();
 
 		internal Component CopyTo (GameObject owner) {

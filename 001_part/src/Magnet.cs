@@ -79,8 +79,8 @@ public class Magnet : MonoBehaviour {
 	public virtual void OnMouseUp ()
 	{
 		isActivated = !isActivated;
-		((AudioSource) this.GetComponent(typeof(AudioSource))).clip = (!isActivated) ? this.off : this.on;
-        ((SpriteRenderer)this.GetComponent(typeof (SpriteRenderer))).color = !isActivated ? Color.grey : Color.white;
-        ((AudioSource) this.GetComponent(typeof(AudioSource))).Play();
+		this.GetComponent<AudioSource>().clip = (!isActivated) ? this.off : this.on;
+        this.GetComponent<SpriteRenderer>().color = !isActivated ? Color.grey : Color.white;
+        this.GetComponent<AudioSource>().Play();
 	}
 }

@@ -34,7 +34,7 @@ public class Life : MonoBehaviour {
 			// Whole elapsed periods become lives: 1,200 seconds past the saved time gives 1200 /
 			// 500 = 2. A saved time still in the future gives a negative count, clamped to 0.
 			var addLifes = Mathf.Clamp((int)diff.TotalSeconds/(int)this.secToHaveOneLife, 0, Life.maxLife);
-			var newLifes = Mathf.Clamp((int)PlayerPrefs.GetInt("lifes") + addLifes, 0 ,Life.maxLife);
+			var newLifes = Mathf.Clamp(PlayerPrefs.GetInt("lifes") + addLifes, 0 ,Life.maxLife);
 			PlayerPrefs.SetInt("lifes", newLifes);
 			PlayerPrefs.Save();
 			GetComponent<TextMesh>().text = PlayersInfos.getNumberLifes();

@@ -16,7 +16,7 @@ public class Magnet : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		point_thrower_prefab = (GameObject) Resources.Load("PointThrower");
-		point_thrower = (GameObject) Instantiate (point_thrower_prefab, Vector3.zero, new Quaternion());
+		point_thrower = Instantiate (point_thrower_prefab, Vector3.zero, new Quaternion());
 		
 		laser = point_thrower.GetComponent<laser>();
 		laser.blackhole = this.transform;

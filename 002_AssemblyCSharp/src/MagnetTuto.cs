@@ -5,7 +5,7 @@ public class MagnetTuto : Magnet {
 	// Use this for initialization
 	void Start () {
 		point_thrower_prefab = (GameObject) Resources.Load("PointThrower");
-		GameObject laser2 = (GameObject) Instantiate (point_thrower_prefab, Vector3.zero, new Quaternion());
+		GameObject laser2 = Instantiate (point_thrower_prefab, Vector3.zero, new Quaternion());
 		
 		laser = laser2.GetComponent<laser>();
 		laser.blackhole = this.transform;

@@ -29,7 +29,7 @@ public class gun_anim : MonoBehaviour
 		if(cooldown<=0){
 			if(this.bullet!=null)
 				Destroy(this.bullet);
-			this.bullet=(GameObject)Instantiate(this.bullet_prefab, this.transform.position,new Quaternion());
+			this.bullet=Instantiate(this.bullet_prefab, this.transform.position,new Quaternion());
 			
 			Vector3 cross;
 

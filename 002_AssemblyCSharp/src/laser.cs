@@ -36,7 +36,7 @@ public class laser : MonoBehaviour
 			if(this.bullet!=null){
 			}
 			Debug.Log("CREATION§§§");
-			this.bullet=(GameObject)Instantiate(this.bullet_prefab, this.transform.position,new Quaternion());
+			this.bullet=Instantiate(this.bullet_prefab, this.transform.position,new Quaternion());
 			this.bullet.GetComponentInChildren<Point>().blackhole=this.blackhole;
 			Vector3 cross;
 			
