@@ -75,7 +75,6 @@ public class MainLevel : MonoBehaviour {
 
 
 		isGameOver = true;
-		Life life = GameObject.Find ("Lifes").GetComponent<Life> ();
 		GameObject.Find ("pauseButton").GetComponent<Pause> ().pauseGame ();
 
 		GetComponent<AudioSource>().clip = awww;

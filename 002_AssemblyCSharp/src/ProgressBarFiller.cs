@@ -35,17 +35,15 @@ public class ProgressBarFiller : MonoBehaviour {
     /*loading progress is only visual*/
     public void addAt(float delta_time) {
 
-        GameObject fill = progressBarFiller.gameObject;
-        Transform trans = fill.transform;
         /*load progress*/
 
-        if (trans.localScale.x <= scaleToReach) {
+        if (progressBarFiller.localScale.x <= scaleToReach) {
 
-            float beforeSize = trans.GetComponent<Renderer>().bounds.size.x;
+            float beforeSize = progressBarFiller.GetComponent<Renderer>().bounds.size.x;
             float to_add = scaleToReach / totalTimeToFill;
 
-            trans.localScale += new Vector3(delta_time * to_add, 0f, 0f);
-            float afterSize = trans.GetComponent<Renderer>().bounds.size.x;
+            progressBarFiller.localScale += new Vector3(delta_time * to_add, 0f, 0f);
+            float afterSize = progressBarFiller.GetComponent<Renderer>().bounds.size.x;
             float diff = (afterSize - beforeSize)/2;
             progressBarFiller.position += new Vector3(diff, 0f, 0f);
 
@@ -55,16 +53,14 @@ public class ProgressBarFiller : MonoBehaviour {
     public void setAt(float delta_time) {
 
         /*load progress*/
-        GameObject fill = progressBarFiller.gameObject;
-        Transform trans = fill.transform;
 
-        if (trans.localScale.x <= scaleToReach) {
+        if (progressBarFiller.localScale.x <= scaleToReach) {
 
-            float beforeSize = trans.GetComponent<Renderer>().bounds.size.x;
+            float beforeSize = progressBarFiller.GetComponent<Renderer>().bounds.size.x;
             float to_add = scaleToReach / totalTimeToFill;
 
-            trans.localScale =  new Vector3(delta_time * to_add, 1f, 0f);
-            float afterSize = trans.GetComponent<Renderer>().bounds.size.x;
+            progressBarFiller.localScale =  new Vector3(delta_time * to_add, 1f, 0f);
+            float afterSize = progressBarFiller.GetComponent<Renderer>().bounds.size.x;
             float diff = (afterSize - beforeSize) / 2;
             progressBarFiller.position += new Vector3(diff, 0f, 0f);
 
@@ -81,7 +77,7 @@ public class ProgressBarFiller : MonoBehaviour {
 
     public void reset() {
         progressBarFiller.localScale = new Vector3(1, 1, 1);
-        Vector3 pos = progressBarFiller.transform.position;
+        Vector3 pos = progressBarFiller.position;
         progressBarFiller.position = new Vector3(init_pos_x, pos.y, pos.z);
     }
 

@@ -31,8 +31,6 @@ public class gun_anim : MonoBehaviour
 				Destroy(this.bullet);
 			this.bullet=Instantiate(this.bullet_prefab, this.transform.position,new Quaternion());
 			
-			Vector3 cross;
-
 			int sign=1;
 			if(this.astronaute!=null)
 				sign = (this.transform.position.y>this.astronaute.position.y)?-1:1;

@@ -38,7 +38,6 @@ public class laser : MonoBehaviour
 			Debug.Log("CREATION§§§");
 			this.bullet=Instantiate(this.bullet_prefab, this.transform.position,new Quaternion());
 			this.bullet.GetComponentInChildren<Point>().blackhole=this.blackhole;
-			Vector3 cross;
 			
 			int sign=1;
 			if(this.astronaute!=null)
