@@ -49,8 +49,8 @@ public class Ads : MonoBehaviour
 		GameObject.Find("MainLevel").GetComponent<MainLevel>().showNextButton();
 	}
 	
-	public static void didFailToShowAd(string adbudizError) {
-		Debug.Log(adbudizError);
+	public static void didFailToShowAd(string error) {
+		Debug.Log(error);
 		GameObject.Find("MainLevel").GetComponent<MainLevel>().showNextButton();
 	}
 	

@@ -76,22 +76,22 @@ public class Life : MonoBehaviour {
 	}
 
 	public void consumeLife(){
-		int temp = this.getLifes();
+		int lifes = this.getLifes();
 
-		if(temp == Life.maxLife){
+		if(lifes == Life.maxLife){
 			this.progressBar.start();
 			this.nextTimeLife = DateTime.Now.ToUniversalTime().AddSeconds(this.secToHaveOneLife);
 			PlayerPrefs.SetString("nextTimeLife", this.nextTimeLife.ToString());
 			PlayerPrefs.Save();
 		}
 
-		if(temp > 0){
-			PlayerPrefs.SetInt("lifes", temp-1);
+		if(lifes > 0){
+			PlayerPrefs.SetInt("lifes", lifes-1);
 			PlayerPrefs.Save();
 
-			temp=PlayerPrefs.GetInt("lifes");
+			lifes=PlayerPrefs.GetInt("lifes");
 			// Seconds until full: 7 lives left gives (10 - 7) * 500 = 1,500.
-			int duration= ((Life.maxLife-temp)*(int) this.secToHaveOneLife);
+			int duration= ((Life.maxLife-lifes)*(int) this.secToHaveOneLife);
 			Debug.Log("duration= "+duration);
 			LocalNotification.SendNotification(1, duration , "Attraction", "You're full of lifes!"); //without custom sound
 

@@ -18,10 +18,10 @@ public class Timer : MonoBehaviour {
             time += Time.deltaTime;
             int seconds = (int) (time % 60);
             int minutes = (int)(time / 60);
-            int qmsecs = (int)(time * 100);
-            qmsecs %= 100;
+            int msecs = (int)(time * 100);
+            msecs %= 100;
 
-            GetComponent<TextMesh>().text = string.Format("{0:0}:{1:00}:{2:00}", minutes, seconds, qmsecs);
+            GetComponent<TextMesh>().text = string.Format("{0:0}:{1:00}:{2:00}", minutes, seconds, msecs);
 
         }
     }
