@@ -5,11 +5,11 @@ using AssemblyCSharp;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the game (JOBS.md, G1 to G23), played from the menu as a player does.
+// One test a job of the game, played from the menu as a player does.
 public class GameJobs : Play {
 
 	[Fact]
-	public void G01_MenuStartUnlocksLevelsAndEscapeQuits () {
+	public void MenuStartUnlocksLevelsAndEscapeQuits () {
 		Engine.Start ("Menu");
 		Wait (0.1f);
 		Assert.Equal (3, Ads.maxPlays);
@@ -23,7 +23,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G02_PlayLoadsTheMapAfterTheCurtain () {
+	public void PlayLoadsTheMapAfterTheCurtain () {
 		Engine.Start ("Menu");
 		Click ("Play");
 		Wait (0.8f);
@@ -34,7 +34,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G03_MusicAndSoundSwitches () {
+	public void MusicAndSoundSwitches () {
 		Engine.Start ("Menu");
 		AudioSource music = Get<AudioSource> ("Music");
 		Click ("music");
@@ -52,7 +52,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G04_RobotIsAngryOnTheThirdTapAndHappyAgainLater () {
+	public void RobotIsAngryOnTheThirdTapAndHappyAgainLater () {
 		Engine.Start ("Menu");
 		Output ();
 		Click ("robot");
@@ -66,7 +66,7 @@ public class GameJobs : Play {
 	static Color[] Stars () => new[] { "star", "star (1)", "star (2)" }.Select (s => Get<SpriteRenderer> (s).color).ToArray ();
 
 	[Fact]
-	public void G05_LevelButtonShowsItsPanelAndALockedOneRefuses () {
+	public void LevelButtonShowsItsPanelAndALockedOneRefuses () {
 		PlayerPrefs.SetFloat ("Level2BestTime", 75.5f);
 		PlayerPrefs.SetInt ("Level2Stars", 2);
 		ToMap ();
@@ -87,7 +87,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G06_ClickCatcherHidesThePanel () {
+	public void ClickCatcherHidesThePanel () {
 		ToMap ();
 		Click ("ButtonLevel2");
 		Wait (0.6f);
@@ -100,7 +100,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G07_WorldArrowsMoveBetweenWorlds () {
+	public void WorldArrowsMoveBetweenWorlds () {
 		ToMap ();
 		Click ("root_arrowWorld1To2/arrowWorld");
 		Wait (1.1f);
@@ -115,7 +115,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G08_EscapeOnTheMapGoesBackToTheMenu () {
+	public void EscapeOnTheMapGoesBackToTheMenu () {
 		ToMap ();
 		Engine.Key (KeyCode.Escape);
 		Wait (1.1f);
@@ -124,7 +124,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G09_LevelStartsWithTheCountdownThenTheTimer () {
+	public void LevelStartsWithTheCountdownThenTheTimer () {
 		ToMap ();
 		Click ("ButtonLevel2");
 		Click ("root_infoLevel");
@@ -143,7 +143,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G10_G14_MagnetPullsTheBallThroughEveryGoalAndHomeKeepsTheLife () {
+	public void MagnetPullsTheBallThroughEveryGoalAndHomeKeepsTheLife () {
 		ToLevel ();
 		PlayersInfos.setLocked ("Level3", true);
 		Output ();
@@ -176,7 +176,7 @@ public class GameJobs : Play {
 	[Theory]
 	[InlineData (false)]
 	[InlineData (true)]
-	public void G11_G14_LosingShowsTryAgainAndHomeSpendsALife (bool onBlock) {
+	public void LosingShowsTryAgainAndHomeSpendsALife (bool onBlock) {
 		ToLevel ();
 		if (onBlock)
 			Find ("Ball").transform.position = Find ("Block").transform.position;
@@ -193,7 +193,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G12_G13_PauseKeepsTheMotionAndRestartSpendsALife () {
+	public void PauseKeepsTheMotionAndRestartSpendsALife () {
 		ToLevel ();
 		Click ("Magnet");
 		Wait (0.5f);
@@ -225,7 +225,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G16_ElapsedPeriodsAreCreditedAtStart () {
+	public void ElapsedPeriodsAreCreditedAtStart () {
 		PlayerPrefs.SetInt ("lifes", 5);
 		PlayerPrefs.SetString ("nextTimeLife", DateTime.Now.ToUniversalTime ().AddSeconds (-1200).ToString ());
 		ToMap ();
@@ -239,7 +239,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G17_G18_NoLivesOffersThePageWhichGivesFiveLives () {
+	public void NoLivesOffersThePageWhichGivesFiveLives () {
 		NoLives ();
 		ToLevel ();
 		Assert.Equal ("No more life !", Text ("YouLooseText"));
@@ -258,7 +258,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G19_WatchingTheVideoGivesFiveLives () {
+	public void WatchingTheVideoGivesFiveLives () {
 		NoLives ();
 		PlayersInfos.setLikedFB (true);
 		ToLevel ();
@@ -272,7 +272,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G20_G15_TutorialThenLevel1AndTheNextLevel () {
+	public void TutorialThenLevel1AndTheNextLevel () {
 		ToLevel ("ButtonLevel1");
 		Assert.Equal ("Level1", Application.loadedLevelName);
 		Assert.True (Find ("root_CountDown") == null);
@@ -307,14 +307,14 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G21_GoToLevelLoadsLevel1AtOnce () {
+	public void GoToLevelLoadsLevel1AtOnce () {
 		ToMap ();
 		Click ("GoToLevel");
 		Assert.Equal ("Level1", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void G22_UfoGunAndLaserParticles () {
+	public void UfoGunAndLaserParticles () {
 		ToLevel ();
 		Transform ball = Find ("Ball").transform, ufo = Find ("ufo").transform, gun = Find ("gun").transform;
 		float distance = (ufo.position - ball.position).magnitude;
@@ -329,7 +329,7 @@ public class GameJobs : Play {
 	}
 
 	[Fact]
-	public void G23_MapGunFacesTheBallAndHideClosesThePanel () {
+	public void MapGunFacesTheBallAndHideClosesThePanel () {
 		ToMap ();
 		Transform gun = Find ("gun").transform, ball = Find ("Ball").transform;
 		Assert.True (Vector3.Angle (gun.forward, ball.position - gun.position) < 1);

@@ -2,11 +2,11 @@ extern alias part;
 using UnityEngine;
 using Xunit;
 
-// One test a job of the older part (JOBS.md, P1 and P2), started at its own scene.
+// One test a job of the older part, started at its own scene.
 public class PartJobs : Play {
 
 	[Fact]
-	public void P1_MagnetFieldPullsTheRockWhileItIsOn () {
+	public void MagnetFieldPullsTheRockWhileItIsOn () {
 		Engine.Start ("Part");
 		Rigidbody2D rock = Get<Rigidbody2D> ("Rock");
 		Click ("Magnet");
@@ -23,7 +23,7 @@ public class PartJobs : Play {
 	}
 
 	[Fact]
-	public void P2_PlatformFollowsTheDragButStaysOnScreen () {
+	public void PlatformFollowsTheDragButStaysOnScreen () {
 		Engine.Start ("Part");
 		Engine.Drag (Find ("Plateform"), 500, 700);
 		AssertAt (1.4f, 0.6f, "Plateform");
